@@ -94,6 +94,7 @@ namespace UnifiedTranslation
                 Type propType = prop.PropertyType;
                 if (propType == typeof(System.String))
                 {
+                    res.Add(prop.Name);
                 }
             }
             return res;
@@ -207,8 +208,8 @@ namespace UnifiedTranslation
             }
             catch (Exception)
             {
-                // If we have any exception whatsoever, set the language as it was set.
-                // We just didn't do anything to it before, and it will be the default System language.
+                // If we have any exception whatsoever, use English.
+                languageToUse = "en";
                 if (scenarioTranslations != null)
                 {
                     scenarioTranslations.LookupLanguage = new System.Globalization.CultureInfo(languageToUse);
@@ -1797,7 +1798,7 @@ namespace UnifiedTranslation
             // Find a language resource that we can use
             foreach (ZalrevelResourceManager res in resources)
             {
-                ResourceSet resSet = res.Manager.GetResourceSet(culture, false, false);
+                ResourceSet resSet = res.Manager.GetResourceSet(culture, true, false);
                 if (resSet != null)
                 {
                     // LOOK THROUGH ALL OF THEM FOR the value

@@ -1,0 +1,50 @@
+#pragma warning disable 1591
+
+namespace UnifiedTranslation.Resources {
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+    internal class ZalrevelResponses {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        private static global::System.Globalization.CultureInfo resourceCulture;
+        
+        [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+        internal ZalrevelResponses() {
+        }
+        
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("UnifiedTranslation.Resources.ZalrevelResponses", typeof(ZalrevelResponses).Assembly);
+                    resourceMan = temp;
+                }
+                return resourceMan;
+            }
+        }
+        
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        internal static global::System.Globalization.CultureInfo Culture {
+            get {
+                return resourceCulture;
+            }
+            set {
+                resourceCulture = value;
+            }
+        }
+        
+        internal static string ZalrevelResponse_TrendMax {
+            get {
+                return ResourceManager.GetString("ZalrevelResponse_TrendMax", resourceCulture);
+            }
+        }
+        
+        internal static string ZalrevelResponse_TrendMin {
+            get {
+                return ResourceManager.GetString("ZalrevelResponse_TrendMin", resourceCulture);
+            }
+        }
+    }
+}
+#pragma warning restore 1591
