@@ -135,7 +135,7 @@ namespace UnifiedTranslation
             string noExt = GetFileNameWithoutExtension(fileName);
             int dot = noExt.LastIndexOf('.');
             
-            string cultureName = noExt.Substring( dot + 1);
+            string cultureName = dot < 0 ? "" : noExt.Substring( dot + 1); //no culture suffix: the neutral file
             CultureInfo culture = new CultureInfo( cultureName );
 
             Dictionary<string, string> englishTranslations = new Dictionary<string, string>();
@@ -157,6 +157,11 @@ namespace UnifiedTranslation
                             else if( elementName.Equals("value", StringComparison.CurrentCultureIgnoreCase ) && name != null && !matched )
                             {
                                 matched = true;
+                            }
+                            else
+                            {
+                                //the text of a comment is no translation
+                                matched = false;
                             }
                             break;
                         case XmlNodeType.Text:
@@ -234,8 +239,10 @@ namespace UnifiedTranslation
             if (scenarioResources.ContainsKey(culture.TwoLetterISOLanguageName))
             {
                 Dictionary<string, string> fileTranslations = scenarioResources[culture.TwoLetterISOLanguageName];
-                if (fileTranslations.TryGetValue(key, out value))
+                string fileTranslation;
+                if (fileTranslations.TryGetValue(key, out fileTranslation))
                 {
+                    value = fileTranslation;
                     return true;
                 }
             }

@@ -273,11 +273,27 @@ namespace UnifiedTranslation
                                     // Select from the 'index' to the end of the document.
                                     string toConvertString = translatedXmlData.Substring(index);
 
-                                    // In that string, replace the original with the translation. 
-                                    string newString = toConvertString.Replace(reader.Value, translation);
+                                    // In that string, replace the first original, as written (escaped) after the end of the tag, with the translation. 
+                                    string original = new System.Xml.Linq.XText(reader.Value).ToString();
+                                    string translated = new System.Xml.Linq.XText(translation).ToString();
+                                    int textIndex = toConvertString.IndexOf(original, toConvertString.IndexOf('>') + 1);
+                                    if (textIndex < 0)
+                                    {
+                                        // Written by hand, with '>' not escaped.
+                                        original = reader.Value.Replace("&", "&amp;").Replace("<", "&lt;");
+                                        textIndex = toConvertString.IndexOf(original, toConvertString.IndexOf('>') + 1);
+                                    }
+                                    if (textIndex < 0)
+                                    {
+                                        break;
+                                    }
+                                    string newString = toConvertString.Substring(0, textIndex) + translated + toConvertString.Substring(textIndex + original.Length);
 
                                     // Put it back into the document.
-                                    translatedXmlData = translatedXmlData.Replace(toConvertString, newString);
+                                    translatedXmlData = translatedXmlData.Substring(0, index) + newString;
+
+                                    // Go on after the translation.
+                                    index += textIndex + translated.Length - 1;
                                 }
                             }
                             break;
@@ -834,7 +850,7 @@ namespace UnifiedTranslation
             // Firstly, find the sensible string for the route.
             string route = TranslateDrugRoute(routeId, shortVersion, session);
 
-            string dose_filled = Translate(dose); /* Translate it again, as we might have gotten an Enum string here and need to fix it*/
+            string dose_filled = Translate(dose, shortVersion, null, session); /* Translate it again, as we might have gotten an Enum string here and need to fix it*/
 
             string concentration_filled = concentration;
 

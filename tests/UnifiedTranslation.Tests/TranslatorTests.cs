@@ -64,6 +64,14 @@ namespace UnifiedTranslation.Tests
             Assert.Equal("Sinusrhythmus", Translator.Translate("Sinus", false, null, session));
             Assert.Equal("as is", Translator.Translate("DONT_TRANSLATE:as is", false, null, session));
             Assert.Equal("Found.Nowhere", Translator.Translate("Found.Nowhere", false, null, session));
+
+            string text = "default";
+            Assert.False(session.TryTranslate("Found.Nowhere", null, ref text));
+            Assert.Equal("default", text);
+
+            SessionTranslationData neutral = new SessionTranslationData();
+            neutral.AddTranslationResource(@"C:\S\Scenario.resx", Resx("Greeting", "Hi"));
+            Assert.Equal("Hi", Translator.Translate("Greeting", false, null, neutral));
         }
 
         [Fact]
@@ -213,6 +221,10 @@ namespace UnifiedTranslation.Tests
             Assert.Equal("<Root><Name>Hello</Name><AA:Info xmlns:AA=\"urn:a\">Goodbye</AA:Info></Root>", Translator.TranslateXml(xml, null, session));
             Assert.Equal("<Root><Name>Greeting</Name><AA:Info xmlns:AA=\"urn:a\">Goodbye</AA:Info></Root>",
                 Translator.TranslateXml(xml, null, session, new List<string> { "Info" }));
+
+            session = Session("en", "Greeting", "Hello", "Fish & Chips", "Fisch & Pommes", "Less > more", "Weniger > mehr");
+            Assert.Equal("<Root><Item Key=\"Greeting\">Hello</Item><Greeting>Hello</Greeting><Dish>Fisch &amp; Pommes</Dish><Note>Weniger &gt; mehr</Note></Root>",
+                Translator.TranslateXml("<Root><Item Key=\"Greeting\">Greeting</Item><Greeting>Greeting</Greeting><Dish>Fish &amp; Chips</Dish><Note>Less > more</Note></Root>", null, session));
         }
 
         [Fact]

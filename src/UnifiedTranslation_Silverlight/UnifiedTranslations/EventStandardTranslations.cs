@@ -90,6 +90,11 @@ namespace UnifiedTranslation
                             {
                                 hasReadValueTag = true;
                             }                                                        
+                            else
+                            {
+                                //the text of a comment is no translation
+                                hasReadValueTag = false;
+                            }
                             break;                        
                         
                         case XmlNodeType.Text:
