@@ -276,12 +276,13 @@ namespace UnifiedTranslation
                                     // In that string, replace the first original, as written (escaped) after the end of the tag, with the translation. 
                                     string original = new System.Xml.Linq.XText(reader.Value).ToString();
                                     string translated = new System.Xml.Linq.XText(translation).ToString();
-                                    int textIndex = toConvertString.IndexOf(original, toConvertString.IndexOf('>') + 1);
+                                    int textStart = toConvertString.IndexOf('>') + 1;
+                                    int textIndex = toConvertString.IndexOf(original, textStart);
                                     if (textIndex < 0)
                                     {
                                         // Written by hand, with '>' not escaped.
                                         original = reader.Value.Replace("&", "&amp;").Replace("<", "&lt;");
-                                        textIndex = toConvertString.IndexOf(original, toConvertString.IndexOf('>') + 1);
+                                        textIndex = toConvertString.IndexOf(original, textStart);
                                     }
                                     if (textIndex < 0)
                                     {
