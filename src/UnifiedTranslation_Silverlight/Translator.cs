@@ -380,7 +380,7 @@ namespace UnifiedTranslation
                 }
             }
 
-            return FinalTranslation(res, key, alias, session); ;
+            return FinalTranslation(res, key, alias, session);
         }
 
         public static string TranslateManikinDependent(string key, bool shortVersion = false, string alias = null, SessionTranslationData session = null)
@@ -1184,67 +1184,60 @@ namespace UnifiedTranslation
                  *  4. The invariant culture.
                  */
 
-                string res;
-
                 SessionTranslationData ssn = session;
-                foreach (ZalrevelResourceManager rsource in resources)
+                foreach (ZalrevelResourceManager resource in resources)
                 {
                     if (session != null)
                     {
-                        translation = TranslateAliasedStringWithCulture_(rsource, key, currentEventStandard, ssn, session.LookupLanguage);
+                        translation = TranslateAliasedStringWithCulture_(resource, key, currentEventStandard, ssn, session.LookupLanguage);
                         ssn = null; // Next lookup must fail because of this. The session shall only be checked once.
 
                         if (translation != null)
                         {
-                            res = translation;
-                            return res;
+                            return translation;
                         }
                     }
                 }
                 ssn = session;
-                foreach (ZalrevelResourceManager rsource in resources)
+                foreach (ZalrevelResourceManager resource in resources)
                 {
                     if (session != null && session.LookupLanguage.Parent != null && session.LookupLanguage.Parent != session.LookupLanguage)
                     {
-                        translation = TranslateAliasedStringWithCulture_(rsource, key, currentEventStandard, ssn, session.LookupLanguage.Parent);
+                        translation = TranslateAliasedStringWithCulture_(resource, key, currentEventStandard, ssn, session.LookupLanguage.Parent);
                         ssn = null; // Next lookup must fail because of this. The session shall only be checked once.
 
                         if (translation != null)
                         {
-                            res = translation;
-                            return res;
+                            return translation;
                         }
                     }
                 }
                 ssn = session;
-                foreach (ZalrevelResourceManager rsource in resources)
+                foreach (ZalrevelResourceManager resource in resources)
                 {
-                    translation = TranslateAliasedStringWithCulture_(rsource, key, currentEventStandard, ssn, Thread.CurrentThread.CurrentUICulture);
+                    translation = TranslateAliasedStringWithCulture_(resource, key, currentEventStandard, ssn, Thread.CurrentThread.CurrentUICulture);
                     ssn = null; // Next lookup must fail because of this. The session shall only be checked once.
 
                     if (translation != null)
                     {
-                        res = translation;
-                        return res;
+                        return translation;
                     }
-                    translation = TranslateAliasedStringWithCulture_(rsource, "Zalrevel.Event." + key, currentEventStandard, ssn, Thread.CurrentThread.CurrentUICulture);
+                    translation = TranslateAliasedStringWithCulture_(resource, ZalrevelEvent + key, currentEventStandard, ssn, Thread.CurrentThread.CurrentUICulture);
 
                     if (translation != null)
                     {
-                        res = translation;
-                        return res;
+                        return translation;
                     }
                 }
                 ssn = session;
-                foreach (ZalrevelResourceManager rsource in resources)
+                foreach (ZalrevelResourceManager resource in resources)
                 {
-                    translation = TranslateAliasedStringWithCulture_(rsource, key, currentEventStandard, ssn, CultureInfo.InvariantCulture);
+                    translation = TranslateAliasedStringWithCulture_(resource, key, currentEventStandard, ssn, CultureInfo.InvariantCulture);
                     ssn = null; // Next lookup must fail because of this. The session shall only be checked once.
 
                     if (translation != null)
                     {
-                        res = translation;
-                        return res;
+                        return translation;
                     }
                 }
             }
