@@ -757,18 +757,12 @@ namespace UnifiedTranslation
             // Firstly, find the sensible string for the route.
             string route = TranslateDrugRoute(routeId, shortVersion, session);
 
-            string concentration_filled = concentration;
-
-            string dividend_filled = dividend;
-
-            string divisor_filled = divisor;
-
             // Next, create the dosage string.
             Dictionary<string, string> args = new Dictionary<string, string>();
             args["route"] = route;
-            args["concentration"] = concentration_filled;
-            args["divident"] = dividend_filled;
-            args["divisor"] = divisor_filled;
+            args["concentration"] = concentration;
+            args["divident"] = dividend;
+            args["divisor"] = divisor;
 
             // Translate the definite sentence format "%s IV 500 mg/120 min".
             string formattingFormat = TranslateDrug("FORMAT_ROUTE_DATA", shortVersion, null, session);
@@ -796,13 +790,12 @@ namespace UnifiedTranslation
             // Firstly, find the sensible string for the route.
             string route = TranslateDrugRoute(routeId, shortVersion, session);
 
-            string dose_filled = dose;
             string dividend_filled = TranslateDrug(dividend, shortVersion, null, session);
 
             // Next, create the dosage string.
             Dictionary<string, string> args = new Dictionary<string, string>();
             args["route"] = route;
-            args["dose"] = dose_filled;
+            args["dose"] = dose;
             args["divident"] = dividend_filled;
 
             // Translate the definite sentence format "%s IV 500 mg/120 min".
@@ -853,8 +846,6 @@ namespace UnifiedTranslation
 
             string dose_filled = Translate(dose, shortVersion, null, session); /* Translate it again, as we might have gotten an Enum string here and need to fix it*/
 
-            string concentration_filled = concentration;
-
             // Find its translation. Feasibly, if this does not translate, we might need to tell the instructor.
             string drug = TranslateDrug(drugId, shortVersion, alias, session);
 
@@ -862,7 +853,7 @@ namespace UnifiedTranslation
             Dictionary<string, string> args = new Dictionary<string, string>();
             args["route"] = route;
             args["dose"] = dose_filled;
-            args["concentration"] = concentration_filled;
+            args["concentration"] = concentration;
             args["drug"] = drug;
 
             // Values below 60 are given as they are, larger ones as minutes and seconds.
@@ -872,7 +863,7 @@ namespace UnifiedTranslation
             }
             else
             {
-                args["capTotal"] = string.Format("{0}:{1:00}", (int)(capTotal / 60), (int)(capTotal % 60));
+                args["capTotal"] = string.Format("{0}:{1:00}", capTotal / 60, capTotal % 60);
             }
 
             // We now have either one of the following strings
