@@ -385,17 +385,17 @@ namespace UnifiedTranslation
 
         public static string TranslateManikinDependent(string key, bool shortVersion = false, string alias = null, SessionTranslationData session = null)
         {
-            string tmp = "";
+            string translated = "";
             string manikinKey = ManikinUsed + "_" + key;
             if (ManikinUsed.Length > 0)
             {
-                tmp = Translate(manikinKey, shortVersion, alias, session);
+                translated = Translate(manikinKey, shortVersion, alias, session);
             }
-            if ((tmp.Length == 0) || tmp == manikinKey)
+            if ((translated.Length == 0) || translated == manikinKey)
             {
-                tmp = Translate(key, shortVersion, alias, session);
+                translated = Translate(key, shortVersion, alias, session);
             }
-            return tmp;
+            return translated;
         }
 
         #region Model
@@ -497,25 +497,25 @@ namespace UnifiedTranslation
 
         public static string TranslateResponse(string key, bool shortVersion = false, SessionTranslationData session = null)
         {
-            string tmp = "";
+            string translated = "";
             if (ManikinUsed.Length > 0)
             {
-                tmp = FinalTranslation(TranslateResponse_(FixShort(ManikinUsed + "_" + key, shortVersion), session), key, null, session);
+                translated = FinalTranslation(TranslateResponse_(FixShort(ManikinUsed + "_" + key, shortVersion), session), key, null, session);
             }
-            if ((tmp.Length == 0) || tmp == key)
+            if ((translated.Length == 0) || translated == key)
             {
-                tmp = FinalTranslation(TranslateResponse_(FixShort(key, shortVersion), session), key, null, session);
+                translated = FinalTranslation(TranslateResponse_(FixShort(key, shortVersion), session), key, null, session);
             }
 
             string unit = TranslateResponseValueUnit(key, session);
-            int idxStart = tmp.IndexOf("[");
-            int idxEnd = tmp.IndexOf("]");
+            int idxStart = translated.IndexOf("[");
+            int idxEnd = translated.IndexOf("]");
             if (unit != null && unit != "")
             {
                 // If we have a unit, use it, and strip the unit information from the translation.
                 if (idxStart > 0 && idxEnd > idxStart)
                 {
-                    tmp = tmp.Remove(idxStart, idxEnd - idxStart + 1).Replace("  ", " ").Trim();
+                    translated = translated.Remove(idxStart, idxEnd - idxStart + 1).Replace("  ", " ").Trim();
                 }
             }
             else
@@ -523,18 +523,16 @@ namespace UnifiedTranslation
                 // If we don't have a unit, try to see if we can find it in the translation itself.
                 if (idxStart > 0 && idxEnd > idxStart)
                 {
-                    // The saved key (if we must check a translation directly.
-                    string key2 = key;
-                    unit = tmp.Substring(tmp.IndexOf("[") + 1, tmp.IndexOf("]") - tmp.IndexOf("[") - 1);
+                    unit = translated.Substring(idxStart + 1, idxEnd - idxStart - 1);
                     if (session != null)
                     {
-                        session.AddCustomResponseValueUnit(key2, unit);
+                        session.AddCustomResponseValueUnit(key, unit);
                     }
-                    tmp = tmp.Remove(idxStart, idxEnd - idxStart + 1).Replace("  ", " ").Trim();
+                    translated = translated.Remove(idxStart, idxEnd - idxStart + 1).Replace("  ", " ").Trim();
                 }
             }
 
-            return tmp;
+            return translated;
         }
 
         public static string TranslateResponseMappingEnum(string responseId, string mappingEnum, bool shortVersion = false, SessionTranslationData session = null)
