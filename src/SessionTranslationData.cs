@@ -138,7 +138,7 @@ namespace UnifiedTranslation
             string cultureName = dot < 0 ? "" : noExt.Substring( dot + 1); //no culture suffix: the neutral file
             CultureInfo culture = new CultureInfo( cultureName );
 
-            Dictionary<string, string> englishTranslations = new Dictionary<string, string>();
+            Dictionary<string, string> translations = new Dictionary<string, string>();
             string elementName = null, name = null, dataValue = null;
             using( XmlReader reader = XmlReader.Create( resxFileStream ) )
             {
@@ -170,7 +170,7 @@ namespace UnifiedTranslation
                                 if(matched)
                                 {
                                     dataValue = reader.Value;
-                                    englishTranslations[name] = dataValue;
+                                    translations[name] = dataValue;
                                     name = null;
                                     dataValue = null;
                                     matched = false;
@@ -180,7 +180,7 @@ namespace UnifiedTranslation
                     }
                 }
             }
-            scenarioResources[culture.TwoLetterISOLanguageName] = englishTranslations;
+            scenarioResources[culture.TwoLetterISOLanguageName] = translations;
         }
 
         public void Clear()
