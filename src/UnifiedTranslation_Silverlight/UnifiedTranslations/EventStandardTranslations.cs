@@ -8,7 +8,7 @@ using System.Globalization;
 namespace UnifiedTranslation
 {
     /// <summary>
-    /// This class provides access to translations performed according to the EventStandardTranslations standard.
+    /// This class provides access to translations performed according to an event standard.
     /// </summary>
 	public class EventStandardTranslations
 	{
